@@ -34,10 +34,12 @@ public partial class PageError : System.Web.UI.Page
     }
 
     /// <summary>
-    /// The session is kept here, so login.aspx will redirect straight to the welcome page again.
+    /// Ends the session by clearing the user, as the res branch does, and sends the browser back to
+    /// sign in.
     /// </summary>
     protected void lbtn_CerrarSesion_Click(object sender, EventArgs e)
     {
+        Session["User"] = null;
         Response.Redirect("login.aspx");
     }
 }
