@@ -4,7 +4,7 @@
 <body>
 <form runat="server">
 <p>Ha ocurrido un error.</p>
-<asp:LinkButton ID="lbtn_CerrarSesion" runat="server" Text="Cerrar sesión" OnClick="lbtn_CerrarSesion_Click"/>
+<asp:LinkButton ID="lbtn_CerrarSesion" runat="server" Text="Cerrar sesi&oacute;n" OnClick="lbtn_CerrarSesion_Click"/>
 </form>
 </body>
 </html>
