@@ -20,7 +20,7 @@ $(DB): SGCPD.sql
 run: all
 	$(SERVE); wait
 
-test: all
+test: src/Bin/SGCPD.dll
 	rm -f $(DB) && $(MAKE) $(DB)
 	$(SERVE); python3 -m pytest -q tests
 
