@@ -22,6 +22,6 @@ run: all
 
 test: src/Bin/SGCPD.dll
 	rm -f $(DB) && $(MAKE) $(DB)
-	$(SERVE); python3 -m pytest -q tests
+	$(SERVE); /usr/bin/python3 -m pytest -q tests
 
 .PHONY: all run test
