@@ -96,7 +96,7 @@ public partial class Bienvenida : System.Web.UI.Page
     {
         Usuarios usuario = Util.TraerUsuario();
 
-        DataSet ds = new DataSet();
+        DataSet ds;
         int idArchivo = 0;
 
         if (usuario.Rol.ToLower().Equals("archivo") || usuario.Rol.ToLower().Equals("administrador"))

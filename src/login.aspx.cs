@@ -35,7 +35,7 @@ public partial class login : System.Web.UI.Page
             if (this.Page.Request.QueryString["FromMP"] != null)
                 return;
 
-            if (this.Page.Request.QueryString["status"] != null && this.Page.Request.QueryString["status"].ToString().Equals("0") )
+            if (this.Page.Request.QueryString["status"] != null && this.Page.Request.QueryString["status"].Equals("0") )
             {
                 this.Session["IsActive"] = "0";
             }
